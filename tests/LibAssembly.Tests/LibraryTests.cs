@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using Library;
 using Xunit;
 namespace Library.Tests {
 //## Class - LibraryTests
