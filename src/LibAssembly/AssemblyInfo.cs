@@ -113,6 +113,9 @@ public class AssemblyInfo {
 	}
 	public Uri Uri {
 		get {
+			if(a.IsDynamic) {
+				return null;
+			}
 			var location = string.Empty;
 
 			if(a.Location.Length == 0) {

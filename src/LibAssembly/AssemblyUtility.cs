@@ -20,6 +20,9 @@ public class AssemblyUtility {
 
 		var assemblies = AppDomain.CurrentDomain.GetAssemblies();
 		for(int i = 0, n = assemblies.Length; i < n; i++) {
+			if(assemblies[i].IsDynamic) {
+				continue;
+			}
 
 			var location = string.Empty;
 			if(assemblies[i].Location.Length == 0) {
@@ -37,7 +40,7 @@ public class AssemblyUtility {
 
 			if(location.Length > 0) {
 				var uri = new Uri(location);
-				if(String.Compare(uri.LocalPath, afile, true) == 0) {
+				if(String.Compare(uri.LocalPath, System.IO.Path.GetFullPath(afile), true) == 0) {
 					r = assemblies[i];
 					break;
 				}
@@ -58,7 +61,7 @@ public class AssemblyUtility {
 
 			var e = new Evidence();
 			e.AddHost(new Zone(SecurityZone.MyComputer));
-			e.AddHost(new Url("file://" + afile));
+			e.AddHost(new Url("file://" + System.IO.Path.GetFullPath(afile)));
 
 			r = Assembly.Load(buf, null, e);
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using Xunit;
 namespace Library.Tests {
 //## Class - LibraryTests
@@ -43,14 +44,25 @@ public class LibraryTests {
 		var fromBytes = new AssemblyInfo(AssemblyUtility.Load(dir + "Bytes.dll"));
 		Assert.Equal(dir + "Bytes.dll", fromBytes.Uri.LocalPath);
 		Assert.Equal(dir, fromBytes.RPath);
+
+		var dynamic = new AssemblyInfo(AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Dynamic"), AssemblyBuilderAccess.Run));
+		Assert.Null(dynamic.Uri);
+		Assert.Equal(Directory.GetCurrentDirectory() + sep, dynamic.RPath);
 	}
 	[Fact]
 	public void GetsAnAssemblyFromAFileOnce() {
 		var afile = CopyLib("Once.dll") + "Once.dll";
+		AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("InMemory"), AssemblyBuilderAccess.Run);
 		Assert.Null(AssemblyUtility.Find(afile));
 		var a = AssemblyUtility.Get(afile);
 		Assert.Same(a, AssemblyUtility.Find(afile));
 		Assert.Same(a, AssemblyUtility.Get(afile));
+
+		var dir = CopyLib("Relative.dll");
+		Directory.SetCurrentDirectory(dir);
+		var relative = AssemblyUtility.Get("Relative.dll");
+		Assert.Same(relative, AssemblyUtility.Get("Relative.dll"));
+		Assert.Equal(dir, new AssemblyInfo(relative).RPath);
 	}
 	[Fact]
 	public void MissingFileIsNotLoaded() {
