@@ -18,6 +18,7 @@ public class AssemblyUtility {
 	public static Assembly Find(string afile) {
 		Assembly r = null;
 
+		var path = System.IO.Path.GetFullPath(afile);
 		var assemblies = AppDomain.CurrentDomain.GetAssemblies();
 		for(int i = 0, n = assemblies.Length; i < n; i++) {
 			if(assemblies[i].IsDynamic) {
@@ -40,7 +41,7 @@ public class AssemblyUtility {
 
 			if(location.Length > 0) {
 				var uri = new Uri(location);
-				if(String.Compare(uri.LocalPath, System.IO.Path.GetFullPath(afile), true) == 0) {
+				if(String.Compare(uri.LocalPath, path, true) == 0) {
 					r = assemblies[i];
 					break;
 				}
