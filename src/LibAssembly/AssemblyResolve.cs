@@ -27,9 +27,9 @@ public class AssemblyResolve {
 			}
 		}
 		if(r == null) {
-			var n0 = name.Substring(0, (name+",").IndexOf(","));
-			var n1 = n0.Substring(0, (n0+".").IndexOf("."));
-			var afile = (rpath + n1 + ".dll");
+			var simpleName = name.Substring(0, (name+",").IndexOf(","));
+			var fileName = simpleName.Substring(0, (simpleName+".").IndexOf("."));
+			var afile = (rpath + fileName + ".dll");
 			r = AssemblyUtility.Find(afile);
 			if(r == null) {
 				r = AssemblyUtility.Load(afile);
